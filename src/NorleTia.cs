@@ -71,6 +71,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                 Plots[1].Width = nLineWidth;
                 Plots[3].Width = nLineWidth;
                 Plots[2].Width = nReEntryLineWidth;
+                Plots[13].Width = nEntryExitLineWidth;
+                Plots[14].Width = nEntryExitLineWidth;
                 Name = "";
 
                 Plots[5].Brush = pLine1Color;
@@ -140,9 +142,9 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                 double dExitAngle = 0;
 
                 // The angles read each plot 10 bars back, so there must be enough stored history
-                // first. Until then the angles stay 0, which leaves the angle-based colours at
-                // their defaults.
-                if (CurrentBar > 11)
+                // first: the plots are stored from bar 5, so bar 15 is the first. Until then the
+                // angles stay 0, which leaves the angle-based colours at their defaults.
+                if (CurrentBar > 14)
                 {
                     // This compares the current EMA value with this indicator's own stored plot 10
                     // bars ago. It must run before the plots are written for this bar.
