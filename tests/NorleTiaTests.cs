@@ -35,7 +35,7 @@ public class NorleTiaTests
             Bar(indicator, close, close, close, close);
     }
 
-    static double[] Rising(int count, double from = 100, double step = 1) => Enumerable.Range(0, count).Select(i => from + i * step).ToArray();
+    static double[] Ramp(int count, double from = 100, double step = 1) => Enumerable.Range(0, count).Select(i => from + i * step).ToArray();
 
     static double Ema(double[] closes, int bar, int period)
     {
@@ -126,7 +126,7 @@ public class NorleTiaTests
         // With period 1 the line is the close itself: a rise of tan(angle) ticks a bar.
         var indicator = Configured(i => i.TrendChangePeriod = 1);
         indicator.TickSize = 0.5;
-        Closes(indicator, Rising(16, 100, 0.5 * Math.Tan(degrees * Math.PI / 180)));
+        Closes(indicator, Ramp(16, 100, 0.5 * Math.Tan(degrees * Math.PI / 180)));
 
         Assert.Same(new[] { indicator.TrendChangeColor, indicator.BEMA50, indicator.BEMA200 }[band], indicator.PlotBrushes[3][0]);
     }
@@ -160,7 +160,7 @@ public class NorleTiaTests
     [Fact]
     public void EntryExitRegionsFollowTheCrossesAndTheLimitLineMoves()
     {
-        double[] closes = Rising(11).Concat(new[] { 80.0, 80.0 }).ToArray();
+        double[] closes = Ramp(11).Concat(new[] { 80.0, 80.0 }).ToArray();
         var indicator = Configured();
         Closes(indicator, closes);
 
@@ -204,12 +204,12 @@ public class NorleTiaTests
             i.UptrendBackgroundColor = upColour;
             i.BackGroundOpacity = 40;
         });
-        Closes(indicator, Rising(10));
+        Closes(indicator, Ramp(10));
         var back = Assert.IsType<SolidColorBrush>(indicator.BackBrush);
         Assert.Equal((upColour.Color, 0.4, true), (back.Color, back.Opacity, back.IsFrozen));
         Assert.Equal(1.0, upColour.Opacity);
 
-        Closes(indicator, Rising(10, 108, -2));
+        Closes(indicator, Ramp(10, 108, -2));
         Assert.Equal(((SolidColorBrush)indicator.DowntrendBackgroundColor).Color, ((SolidColorBrush)indicator.BackBrush).Color);
         Assert.Equal(new[] { indicator.BuySoundFile, indicator.SellSoundFile }, indicator.SoundsPlayed);
     }
@@ -223,7 +223,7 @@ public class NorleTiaTests
             i.MinorChangePeriod = i.TrendChangePeriod = i.BaseLinePeriod = 3;
             i.BasePeriod = i.IncrementalPeriod = 1;
         });
-        Closes(indicator, Rising(8));
+        Closes(indicator, Ramp(8));
         Assert.Equal(((SolidColorBrush)indicator.TransitionBackgroundColor).Color, ((SolidColorBrush)indicator.BackBrush).Color);
     }
 
@@ -231,13 +231,13 @@ public class NorleTiaTests
     public void TrendSoundPlaysOnceATurnAndNotWhenSwitchedOff()
     {
         // A bar below the minor EMA breaks the uptrend without turning it down; the next bar resumes it.
-        double[] closes = Rising(10).Concat(new[] { 108.4, 110 }).ToArray();
+        double[] closes = Ramp(10).Concat(new[] { 108.4, 110 }).ToArray();
         var indicator = Configured(i => { ShortTrends(i); i.PlaySound = true; });
         Closes(indicator, closes);
         Assert.Equal(new[] { indicator.BuySoundFile }, indicator.SoundsPlayed);
 
         var silent = Configured(ShortTrends);
-        Closes(silent, Rising(10).Concat(Rising(10, 108, -2)).ToArray());
+        Closes(silent, Ramp(10).Concat(Ramp(10, 108, -2)).ToArray());
         Assert.Empty(silent.SoundsPlayed);
     }
 
@@ -245,7 +245,7 @@ public class NorleTiaTests
     public void TrendCloudFollowsMinorAgainstBaseAndWidensBarByBar()
     {
         var indicator = Configured(ShortTrends);
-        Closes(indicator, Rising(10).Concat(Rising(6, 108, -3)).ToArray());
+        Closes(indicator, Ramp(10).Concat(Ramp(6, 108, -3)).ToArray());
 
         int flip = Enumerable.Range(5, 11).First(bar => indicator.MinorTrend.GetValueAt(bar) <= indicator.BaseLine.GetValueAt(bar));
         var green = Drawing<Region>(indicator, "Tag0");
@@ -260,7 +260,7 @@ public class NorleTiaTests
     public void TrendCloudCountsEqualLinesAsRedAndStartsATagAtEachFlip()
     {
         var indicator = Configured(ShortTrends);
-        Closes(indicator, Enumerable.Repeat(100.0, 7).Concat(Rising(4, 101)).ToArray());
+        Closes(indicator, Enumerable.Repeat(100.0, 7).Concat(Ramp(4, 101)).ToArray());
 
         Assert.DoesNotContain("Tag0", indicator.DrawObjects.Keys);
         var red = Drawing<Region>(indicator, "Tag1");
@@ -278,7 +278,7 @@ public class NorleTiaTests
     public void CandleColoursFollowTheBarAgainstTheTrendLines(double open, double high, double low, double close, string rule)
     {
         var indicator = Configured(i => i.ShowRentryBarColor = false);
-        Closes(indicator, Rising(30));
+        Closes(indicator, Ramp(30));
         Bar(indicator, open, high, low, close);
 
         var expected = rule switch
@@ -296,12 +296,12 @@ public class NorleTiaTests
     public void CandleSwitchesChooseBarAndOutline()
     {
         var outlines = Configured(i => i.FillCandleBars = false);
-        Closes(outlines, Rising(8));
+        Closes(outlines, Ramp(8));
         Assert.Null(outlines.BarBrush);
         Assert.Same(outlines.CandleStrongColorBar, outlines.CandleOutlineBrushes[0]);
 
         var bars = Configured(i => i.ShowCandleOutlines = false);
-        Closes(bars, Rising(8));
+        Closes(bars, Ramp(8));
         Assert.Null(bars.CandleOutlineBrushes[0]);
         Assert.Same(bars.CandleStrongColorBar, bars.BarBrush);
     }
@@ -310,14 +310,14 @@ public class NorleTiaTests
     public void ReEntryBarsTakeTheReEntryColourAndOneSoundABar()
     {
         var buy = Configured(i => i.PlayReentrySound = true);
-        Closes(buy, Rising(30));
+        Closes(buy, Ramp(30));
         Assert.Empty(buy.SoundsPlayed);
         Bar(buy, 130, 131, 119, 130.5);
         Assert.Equal((buy.ReEntryColorBar, buy.ReEntryColorBar), (buy.BarBrushes[0], buy.CandleOutlineBrushes[0]));
         Assert.Equal(new[] { buy.sBuyReEntrySoundFile }, buy.SoundsPlayed);
 
         var sell = Configured(i => i.PlayReentrySound = true);
-        Closes(sell, Rising(30, 200, -1));
+        Closes(sell, Ramp(30, 200, -1));
         Bar(sell, 170, 181, 169, 169.5);
         Assert.Same(sell.ReEntryColorBar, sell.BarBrush);
         Assert.Equal(new[] { sell.sSellReEntrySoundFile }, sell.SoundsPlayed);
