@@ -122,7 +122,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                 double dEntry = EMA(-1 * nEntryStrength + 20)[0];
                 double dTrendChange = EMA(nTrendChangePeriod)[0];
                 double dExitLine = EMA(400)[0];
-                dCCI14 = CCI(50)[0];
+                dCCI50 = CCI(50)[0];
                 // bBarCrossed is reset on every bar, so at most one re-entry signal (buy or sell)
                 // can fire per bar.
                 bBarCrossed = false;
@@ -1268,7 +1268,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
         /// </summary>
         int nSoundNumber;
         int nEnterCount;
-        double dCCI14;
+        double dCCI50;
         bool bEMACrossedUp;
         bool bEMACrossedDown;
         int nCrossedOverCurrentBar;
