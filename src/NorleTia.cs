@@ -537,9 +537,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
             // Atan2 keeps the sign of the rise, so falling lines give negative angles between 0
             // and -90°.
-            var thetaRadians = Math.Atan2(rise, run);
-            var thetaDegrees = thetaRadians * (180 / Math.PI);
-            return thetaDegrees;
+            return Math.Atan2(rise, run) * (180 / Math.PI);
         }
 
 
