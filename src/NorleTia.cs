@@ -1256,7 +1256,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
             set { bShowEntryExit = value; }
         }
         #endregion
-        #region "Integer Variables"
+        #region Variables
         double dEMA10;
         double dEMA20;
         bool bBarCrossed;
