@@ -83,6 +83,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                 Plots[10].Brush = pLine6Color;
                 Plots[11].Brush = pLine7Color;
                 Plots[12].Brush = pLine8Color;
+                Plots[13].Brush = pLine7Color;
+                Plots[14].Brush = pLine8Color;
 
 
                 Plots[5].Width = nRibbonLineSize;

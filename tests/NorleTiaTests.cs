@@ -72,6 +72,7 @@ public class NorleTiaTests
             i.LineWidth = 3;
             i.ReEntryLineWidth = 4;
             i.Line5Color = ribbon;
+            i.Line7Color = ribbon;
             i.RibbonLineSize = 5;
             i.FoundationLineWidth = 6;
             i.FoundationLineColor = foundation;
@@ -81,6 +82,7 @@ public class NorleTiaTests
 
         Assert.Equal(new[] { 3, 3, 4, 3, 6, 5, 5, 5, 5, 5, 5, 5, 5, 7, 7 }, indicator.Plots.Select(plot => plot.Width));
         Assert.Same(ribbon, indicator.Plots[9].Brush);
+        Assert.Same(ribbon, indicator.Plots[13].Brush);
         Assert.Same(foundation, indicator.Plots[4].Brush);
         Assert.Equal(DashStyleHelper.Dot, indicator.Plots[4].DashStyleHelper);
     }
